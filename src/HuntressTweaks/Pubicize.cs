@@ -1,0 +1,10 @@
+namespace HuntressTweaks
+{
+    class Pubicize
+    {
+        public void PragmaBalls()
+        {
+
+        }
+    }
+}
